@@ -44,7 +44,7 @@ public class GamePlayButtons : MonoBehaviour
 		// The static flags are reset on each scene start, because statics keep their values
 		// through LoadLevel.
 		isGamePaused = false;
-		dialogShow = false;
+		dialogShow = true;
 
 	}
 
