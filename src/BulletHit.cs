@@ -522,14 +522,13 @@ public class BulletHit : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The label shows score, not the scoreUp just added, so it reflects the kill-based value from
-	/// the last Update.
+	/// The label shows scoreUp, the total just given, so it counts the kill that called this.
 	/// </summary>
 	public void ScoreIncrease(int a)
 	{
 		scoreUp = scoreUp + a;
 
-		scoreCal.text = "Score : "+score.ToString();
+		scoreCal.text = "Score : "+scoreUp.ToString();
 	}
 
 

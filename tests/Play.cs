@@ -23,6 +23,15 @@ static class Play
 		Program.Do("wait 0.02");
 	}
 
+	// The bullet hits the level's enemies first to last, named as the scene names them.
+	public static string Hit(int first, int last)
+	{
+		string status = null;
+		for (int i = first; i <= last; i++)
+			status = Do("touch bullet " + new[] { "Shooter", "Chaser", "Walker" }[(i - 1) % 3] + i);
+		return status;
+	}
+
 	public static string Do(string line) => Program.Do(line);
 
 	public static GameObject O(string name) => Engine.objects.First(o => o.name == name);
