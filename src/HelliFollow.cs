@@ -56,9 +56,10 @@ public class HelliFollow : MonoBehaviour {
 	{
 
 		// The volume falls by 0.2 per second, so it goes from 1 to below 0.1 in about 4.5 seconds.
-		// The value is only tracked here and is not applied to any audio source.
+		// Each step is applied to the helicopter's own audio source.
 		if (audio1Volume > 0.1f) {
 			audio1Volume -= 0.2f * Time.deltaTime;
+			audio.volume = audio1Volume;
 		} 
 		else
 		{
