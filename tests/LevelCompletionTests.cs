@@ -50,7 +50,8 @@ public class LevelCompletionTests
 		Play.Press("nextLevel");
 		Assert.Equal("nextLevel pressed", Play.Sprite("nextLevel"));
 		Assert.StartsWith("scene 2 | Score : 0 |", Play.Do("click nextLevel"));
-		Assert.Equal((0, 1f), (GamePlayScript.dieEnemy, Time.timeScale));
+		Play.Do("wait 0.02");
+		Assert.Equal((0, 1f, false), (GamePlayScript.dieEnemy, Time.timeScale, PlayerHealthScript.isGamecomplete));
 
 		Play.Hit(1, 10);
 		Assert.EndsWith("levels 3 | health 10 | " + Complete, Play.Do("touch Player finish"));
