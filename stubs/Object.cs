@@ -15,7 +15,7 @@ namespace UnityEngine
 
 		public static implicit operator bool(Object o) => o != null && !o.destroyed;
 
-		// Done by the frame loop once that much game time has passed.
+		// The frame loop takes the object out of the scene once that much game time has passed.
 		public static void Destroy(Object obj, float t = 0) => Engine.destroys.Add((obj, Time.time + t));
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -49,7 +49,7 @@ namespace UnityEngine
 		public bool activeSelf = true;
 		internal List<Component> components = new List<Component>();
 
-		public GameObject(string name = "New Game Object")
+		public GameObject(string name)
 		{
 			this.name = name;
 			AddComponent<Transform>();
@@ -175,15 +175,10 @@ namespace UnityEngine
 			foreach (var d in destroys.Where(d => Time.time >= d.at).ToList())
 			{
 				destroys.Remove(d);
-				GameObject o = d.obj as GameObject ?? ((Component)d.obj).gameObject;
-				if (d.obj is Component c)
-					o.components.Remove(c);
-				else
-				{
-					objects.Remove(o);
-					o.components.ForEach(k => k.destroyed = true);
-				}
-				d.obj.destroyed = true;
+				GameObject o = (GameObject)d.obj;
+				objects.Remove(o);
+				o.destroyed = true;
+				o.components.ForEach(c => c.destroyed = true);
 			}
 			Input.Clear();
 			if (levelToLoad is int n)
@@ -193,7 +188,7 @@ namespace UnityEngine
 			}
 		}
 
-		static bool Live(MonoBehaviour b) => b.enabled && Live(b.gameObject) && b.gameObject.components.Contains(b);
+		static bool Live(MonoBehaviour b) => b.enabled && Live(b.gameObject);
 		static bool Live(GameObject o) => o.activeSelf && objects.Contains(o);
 
 		internal static void Step(Routine r)
