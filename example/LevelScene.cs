@@ -34,6 +34,8 @@ public static class LevelScene
 	}
 
 	static Sprite Art(string name) => new Sprite { name = name };
+	static Sprite Shown(GameObject button) => button.GetComponent<SpriteRenderer>().sprite;
+	static Sprite Pressed(GameObject button) => Art(button.name + " pressed");
 
 	public static void Build(int level)
 	{
@@ -58,12 +60,12 @@ public static class LevelScene
 		hit.button_rest = restart;
 		hit.button_main = main;
 		hit.scoreCal = label.GetComponent<TextMesh>();
-		hit.initLevel = Art("nextLevel");
-		hit.pressLevel = Art("nextLevel pressed");
-		hit.initRes = Art("restart");
-		hit.pressRes = Art("restart pressed");
-		hit.initMain = Art("mainMenu");
-		hit.pressMain = Art("mainMenu pressed");
+		hit.initLevel = Shown(next);
+		hit.pressLevel = Pressed(next);
+		hit.initRes = Shown(restart);
+		hit.pressRes = Pressed(restart);
+		hit.initMain = Shown(main);
+		hit.pressMain = Pressed(main);
 		player.AddComponent<FPSInputController>();
 		player.AddComponent<PlayerHealthScript>().health = 10;
 		EnemybulletShooter gun = Put("gun", Vector3.zero).AddComponent<EnemybulletShooter>();
@@ -82,14 +84,14 @@ public static class LevelScene
 		buttons.button_res = resume;
 		buttons.button_rest = pauseRestart;
 		buttons.button_main = pauseMain;
-		buttons.initPause = Art("pauseButton");
-		buttons.pressPause = Art("pauseButton pressed");
-		buttons.initResume = Art("resume");
-		buttons.pressResume = Art("resume pressed");
-		buttons.initRes = Art("pauseRestart");
-		buttons.pressRes = Art("pauseRestart pressed");
-		buttons.initMain = Art("pauseMainMenu");
-		buttons.pressMain = Art("pauseMainMenu pressed");
+		buttons.initPause = Shown(pause);
+		buttons.pressPause = Pressed(pause);
+		buttons.initResume = Shown(resume);
+		buttons.pressResume = Pressed(resume);
+		buttons.initRes = Shown(pauseRestart);
+		buttons.pressRes = Pressed(pauseRestart);
+		buttons.initMain = Shown(pauseMain);
+		buttons.pressMain = Pressed(pauseMain);
 		buttons.buttonClick = new AudioClip { name = "click" };
 
 		Solid("finish", new Vector3(0, 0, -20));
