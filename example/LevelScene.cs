@@ -131,11 +131,11 @@ public static class LevelScene
 		AudioSource sound = helicopter.AddComponent<AudioSource>();
 		sound.clip = new AudioClip { name = "helicopter" };
 		sound.Play();
+		helicopter.AddComponent<HelliEffect>();
 		HelliFollow follow = helicopter.AddComponent<HelliFollow>();
 		follow.target = player.transform;
 		follow.target2 = Put("rotor", new Vector3(0, 32, 10)).transform;
 		follow.target2.gameObject.AddComponent<HelliRotor>();
-		helicopter.AddComponent<HelliEffect>();
 
 		Put("gameplay", Vector3.zero).AddComponent<GamePlayScript>();
 		Put("Admob", Vector3.zero).AddComponent<Admob>();

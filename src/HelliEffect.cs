@@ -30,12 +30,11 @@ public class HelliEffect : MonoBehaviour
 			
 								Debug.Log ("Transform is here");
 			
-						else
+						else if (co is MonoBehaviour)
 						{
 				    		
-				    	// This gets the first MonoBehaviour on the object whatever co is, so
-				    	// non-script components still disable that same script.
-				    	MonoBehaviour script = co.GetComponent <MonoBehaviour> ();
+				    	// Each captured script is switched off; other components are left on.
+				    	MonoBehaviour script = (MonoBehaviour)co;
 				     	script.enabled = false;
 							Debug.Log(script.GetComponent<MonoBehaviour>().name);
 						}
