@@ -107,9 +107,9 @@ public class BulletHit : MonoBehaviour
 				gameObject.GetComponent<FPSInputController>().enabled = false;
 				
 				
-				// Unlocks the next level by storing its number. The value is always set, never
-				// compared, so replaying an earlier level can lower a higher saved unlock.
-				PlayerPrefs.SetInt ("levels", 2);
+				// Unlocks the next level by storing its number, unless a higher level is already
+				// unlocked, so replaying an earlier level keeps the saved unlock.
+				PlayerPrefs.SetInt ("levels", Mathf.Max (PlayerPrefs.GetInt ("levels"), 2));
 				// timeScale 0 freezes time-based movement and WaitForSeconds coroutines; every
 				// exit button below restores it to 1 before loading a scene.
 				Time.timeScale = 0f;
@@ -145,7 +145,7 @@ public class BulletHit : MonoBehaviour
 				gameObject.GetComponent<FPSInputController>().enabled = false;
 				
 				
-				PlayerPrefs.SetInt ("levels", 3);
+				PlayerPrefs.SetInt ("levels", Mathf.Max (PlayerPrefs.GetInt ("levels"), 3));
 				finishPoint = false;
 				Time.timeScale = 0f;
 				
@@ -179,7 +179,7 @@ public class BulletHit : MonoBehaviour
 				gameObject.GetComponent<FPSInputController>().enabled = false;
 				
 				
-				PlayerPrefs.SetInt ("levels", 4);
+				PlayerPrefs.SetInt ("levels", Mathf.Max (PlayerPrefs.GetInt ("levels"), 4));
 				finishPoint = false;
 				Time.timeScale = 0f;
 				
@@ -212,7 +212,7 @@ public class BulletHit : MonoBehaviour
 				gameObject.GetComponent<FPSInputController>().enabled = false;
 				
 				
-				PlayerPrefs.SetInt ("levels", 5);
+				PlayerPrefs.SetInt ("levels", Mathf.Max (PlayerPrefs.GetInt ("levels"), 5));
 				finishPoint = false;
 				Time.timeScale = 0f;
 				
@@ -245,7 +245,7 @@ public class BulletHit : MonoBehaviour
 				gameObject.GetComponent<FPSInputController>().enabled = false;
 				
 				
-				PlayerPrefs.SetInt ("levels", 6);
+				PlayerPrefs.SetInt ("levels", Mathf.Max (PlayerPrefs.GetInt ("levels"), 6));
 				finishPoint = false;
 				Time.timeScale = 0f;
 				
@@ -276,7 +276,7 @@ public class BulletHit : MonoBehaviour
 				gameObject.GetComponent<FPSInputController>().enabled = false;
 				
 				
-				PlayerPrefs.SetInt ("levels", 7);
+				PlayerPrefs.SetInt ("levels", Mathf.Max (PlayerPrefs.GetInt ("levels"), 7));
 				finishPoint = false;
 				Time.timeScale = 0f;
 				
@@ -310,7 +310,7 @@ public class BulletHit : MonoBehaviour
 				gameObject.GetComponent<FPSInputController>().enabled = false;
 				
 				
-				PlayerPrefs.SetInt ("levels", 8);
+				PlayerPrefs.SetInt ("levels", Mathf.Max (PlayerPrefs.GetInt ("levels"), 8));
 				finishPoint = false;
 				Time.timeScale = 0f;
 
@@ -344,7 +344,7 @@ public class BulletHit : MonoBehaviour
 				gameObject.GetComponent<FPSInputController>().enabled = false;
 				
 				
-				PlayerPrefs.SetInt ("levels", 9);
+				PlayerPrefs.SetInt ("levels", Mathf.Max (PlayerPrefs.GetInt ("levels"), 9));
 				finishPoint = false;
 				Time.timeScale = 0f;
 				
@@ -379,7 +379,7 @@ public class BulletHit : MonoBehaviour
 						
 				
 				
-				PlayerPrefs.SetInt ("levels", 10);
+				PlayerPrefs.SetInt ("levels", Mathf.Max (PlayerPrefs.GetInt ("levels"), 10));
 				finishPoint = false;
 
 				Time.timeScale = 0f;

@@ -99,6 +99,11 @@ namespace UnityEngine
 		public static int Range(int min, int max) => System.Random.Shared.Next(min, max);
 	}
 
+	public static class Mathf
+	{
+		public static int Max(int a, int b) => Math.Max(a, b);
+	}
+
 	public static class Debug
 	{
 		public static void Log(object message) => Console.Error.WriteLine(message);

@@ -63,5 +63,10 @@ public class LevelCompletionTests
 		Play.Do("touch Player finish");
 		Assert.StartsWith("scene 0:", Play.Do("click mainMenu"));
 		Assert.Equal((0, 1f), (GamePlayScript.dieEnemy, Time.timeScale));
+
+		// From the main menu, level 1 played again keeps level 3 unlocked.
+		Program.Begin(1);
+		Play.Hit(1, 8);
+		Assert.EndsWith("levels 3 | health 10 | " + Complete, Play.Do("touch Player finish"));
 	}
 }
