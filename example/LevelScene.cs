@@ -5,7 +5,7 @@ using UnityEngine;
 // scripts on them, where the scripts expect them. Missing art is a blank, named Sprite.
 public static class LevelScene
 {
-	static readonly int[] threshold = { 680, 850, 935, 1020, 1105, 1190, 1190, 1360, 1445, 1530 };
+	static readonly int[] threshold = { 680, 850, 935, 1020, 1105, 1190, 1275, 1360, 1445, 1530 };
 	// The dialogs and buttons, each in its own place in front of the camera.
 	public static readonly List<GameObject> ui = new List<GameObject>();
 

@@ -283,7 +283,7 @@ public class BulletHit : MonoBehaviour
 			}
 			break;
 		case LevelSelect.Level7:
-			if (score >= 1190 && finishPoint && continueLevel==true) 
+			if (score >= 1275 && finishPoint && continueLevel==true) 
 			{
 				dia_missionComplete.SetActive(true);
 				GamePlayButtons.dialogShow = false;
