@@ -37,10 +37,10 @@ public class HelliFollow : MonoBehaviour {
 
 	void OnCollisionEnter(Collision col)
 	{
-		// colCheck is never set in this class, so every collision re-enables player movement and
-		// restarts the rotor shutdown.
+		// Only the first collision re-enables player movement and starts the rotor shutdown.
 		if(colCheck==false)
 		{
+			colCheck=true;
 			target.gameObject.GetComponent<FPSInputController>().enabled=true;
 			fadeOutMusicCheck=true;
 			StartCoroutine("HelliFanOff",3f);
