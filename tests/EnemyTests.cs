@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 5 to 9: the shooting enemy (Enemy2) and the player's health (PlayerHealthScript), the
+// The shooting enemy (Enemy2) and the player's health (PlayerHealthScript), the
 // chasing and walking enemies (EnemyMovement, EnemyMovement2) and the radar dot (EnemyDot).
 public class EnemyTests
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 12 and 13: the helicopter (HelliEffect, HelliFollow and HelliRotor).
+// The helicopter (HelliEffect, HelliFollow and HelliRotor).
 public class HelicopterTests
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1, 2, 3 and 11: the score, level completion and its dialog (BulletHit), and hit
+// The score, level completion and its dialog (BulletHit), and hit
 // destruction (CollisionDetection).
 public class LevelCompletionTests
 {

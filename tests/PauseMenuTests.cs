@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 4: the pause menu (GamePlayButtons).
+// The pause menu (GamePlayButtons).
 public class PauseMenuTests
 {
 	[Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 10 and 12: Return fires the gun (EnemybulletShooter) and switches off the helicopter's
+// Return fires the gun (EnemybulletShooter) and switches off the helicopter's
 // script (HelliEffect).
 public class ReturnKeyTests
 {
