@@ -4,7 +4,7 @@ using System.Collections;
 public class Enemy2 : MonoBehaviour {
 
 	public float Speed = 15;
-	int value;
+	int emptyEntered;
 	public int attack;
 	public Transform Myself;
 	private float dinoSpeed = 2.0f;
@@ -123,10 +123,9 @@ public class Enemy2 : MonoBehaviour {
 							
 
 	}
-	public float CalculateDistance(Vector3 Zombies,Vector3 target)
+	public float CalculateDistance(Vector3 position,Vector3 target)
 	{
-		float distance=Vector3.Distance(Zombies,target);
-		return distance;
+		return Vector3.Distance(position,target);
 		
 	}
 	/// <summary>
@@ -147,15 +146,15 @@ public class Enemy2 : MonoBehaviour {
 		Debug.Log("TriggerEnter");
 		if(other.tag=="empty")
 		{
-			// value limits the trigger-driven damage to the first entry into an "empty"-tagged
-			// trigger.
-			if(value==0)
+			// emptyEntered limits the trigger-driven damage to the first entry into an
+			// "empty"-tagged trigger.
+			if(emptyEntered==0)
 			{
 				StartCoroutine("Decrease");
 				isHit=true;
 
-				value=1;
-				Debug.Log(value);
+				emptyEntered=1;
+				Debug.Log(emptyEntered);
 			}
 			else
 			{
