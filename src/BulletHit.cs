@@ -495,7 +495,6 @@ public class BulletHit : MonoBehaviour
 
 	void OnGUI()
 	{
-		string sc=scoreUp.ToString();
 	}
 
 	/// <summary>
@@ -524,9 +523,9 @@ public class BulletHit : MonoBehaviour
 	/// <summary>
 	/// The label shows scoreUp, the total just given, so it counts the kill that called this.
 	/// </summary>
-	public void ScoreIncrease(int a)
+	public void ScoreIncrease(int points)
 	{
-		scoreUp = scoreUp + a;
+		scoreUp = scoreUp + points;
 
 		scoreCal.text = "Score : "+scoreUp.ToString();
 	}
