@@ -36,7 +36,7 @@ public class HelliEffect : MonoBehaviour
 				    	// Each captured script is switched off; other components are left on.
 				    	MonoBehaviour script = (MonoBehaviour)co;
 				     	script.enabled = false;
-							Debug.Log(script.GetComponent<MonoBehaviour>().name);
+							Debug.Log(script.name);
 						}
 		    }
 		}
